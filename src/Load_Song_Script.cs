@@ -74,6 +74,8 @@ public class Load_Song_Script : MonoBehaviour
     }
     public void Noti()
     {
+        Messa.SetActive(true);
+        Invoke("Unactive", 2f);
     }
     void Unactive()
     {

@@ -16,6 +16,7 @@ public class Lullaby_script : MonoBehaviour
     [SerializeField] private Sprite[] BackGrounds;
     [SerializeField] private Image Background;
     int Index;
+    int Pending;
     private void OnEnable()
     {
         Interstad = new SDK.Api.InterstitialAdControl();
@@ -41,7 +42,7 @@ public class Lullaby_script : MonoBehaviour
         // video is offered and nothing plays.
         if (index >= 2 && PlayerPrefs.GetInt("lula" + index) == 0)
         {
-            Index = index;
+            Pending = index;
             if (Advertisement.IsReady())
             {
                 Advertisement.Show("rewardedVideo", new ShowOptions
@@ -64,8 +65,8 @@ public class Lullaby_script : MonoBehaviour
                 }
                 else Characters[i].SetActive(false);
             }
-            // Index holds the 1-based number while an unlock is pending, and the 0-based button
-            // position after a lullaby plays.
+            // Index holds the 0-based button of the playing lullaby; Pending holds the 1-based
+            // number of the one waiting for its video.
             Music_bt[Index].localScale = Vector2.one;
             Index = index - 1;
             Music_bt[Index].localScale = Vector2.one * 1.2f;
@@ -84,8 +85,8 @@ public class Lullaby_script : MonoBehaviour
             case ShowResult.Finished:
                 // The lock uses the same mapping as OnEnable: lullaby n uses key "lula" + n and
                 // button Music_bt[n - 1].
-                PlayerPrefs.SetInt("lula" + Index, 1);
-                foreach (Transform item in Music_bt[Index - 1])
+                PlayerPrefs.SetInt("lula" + Pending, 1);
+                foreach (Transform item in Music_bt[Pending - 1])
                 {
                     item.gameObject.SetActive(false);
                 }
