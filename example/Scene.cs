@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -32,17 +33,11 @@ public static class Scene
         }
         return c;
     }
-    static Sprite[] Sprites(string name, int count)
-    {
-        var sprites = new Sprite[count];
-        for (int a = 0; a < count; a++) sprites[a] = new Sprite(name + (a + 1));
-        return sprites;
-    }
-    static GameObject Song(string name, GameObject parent, string nodes, bool locked)
+    static Sprite[] Sprites(string name, int count) => Enumerable.Range(1, count).Select(a => new Sprite(name + a)).ToArray();
+    static Song_Script Song(string name, GameObject parent, string nodes, bool locked)
     {
         var song = Make(name, parent);
-        Add<Song_Script>(song, "video", Make(name + " lock", song, locked), "Node_Song", nodes);
-        return song;
+        return Add<Song_Script>(song, "video", Make(name + " lock", song, locked), "Node_Song", nodes);
     }
     /// <summary>
     /// Clears the world, builds the scene and shows what is up at the game's start. Returns the
@@ -124,7 +119,7 @@ public static class Scene
         foreach (var name in new[] { "Game_3", "Game_4", "Album" }) Make(name);
 
         var pianoKid = Make("PianoKid");
-        Add<Piano_child>(pianoKid, "Song_target", Song("Bingo", pianoKid, "0", true).GetComponent<Song_Script>());
+        Add<Piano_child>(pianoKid, "Song_target", Song("Bingo", pianoKid, "0", true));
         Add<Obj_script>(pianoKid);
         var effect = Make("Effect");
         Add<ParticleSystem>(effect);

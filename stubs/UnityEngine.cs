@@ -9,16 +9,12 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute { }
 
     public class Object
     {
         public string name;
 
-        /// <summary>
-        /// A hidden or shown copy of original, as original is, with member-wise copies of its components.
-        /// </summary>
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
             var copy = new GameObject(original.name + "(Clone)");
@@ -27,7 +23,6 @@ namespace UnityEngine
                 var clone = (Component)c.MemberwiseClone();
                 clone.gameObject = copy;
                 clone.name = copy.name;
-                if (clone is MonoBehaviour mb) mb.awoken = false;
                 copy.components.Add(clone);
             }
             copy.transform.position = position;
@@ -38,7 +33,7 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        internal readonly List<Component> components = new List<Component>();
+        internal readonly List<Component> components = new();
         internal bool live;
         public Transform transform { get; }
         public bool activeSelf { get; private set; }
@@ -143,19 +138,11 @@ namespace UnityEngine
     public class Transform : Component, IEnumerable
     {
         internal Transform parent;
-        internal readonly List<Transform> children = new List<Transform>();
+        internal readonly List<Transform> children = new();
         Vector3 scale = Vector3.one;
         public Vector3 position;
 
-        public Vector3 localScale
-        {
-            get => scale;
-            set
-            {
-                scale = value;
-                Debug.Log(name + " scale " + value.x);
-            }
-        }
+        public Vector3 localScale { get => scale; set => Debug.Log(name + " scale " + (scale = value).x); }
 
         public void SetParent(Transform p)
         {
@@ -184,17 +171,9 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public bool isStopped => !isPlaying;
 
-        public void Play()
-        {
-            isPlaying = true;
-            Debug.Log(name + " particles played");
-        }
-
-        public void Stop()
-        {
-            isPlaying = false;
-            Debug.Log(name + " particles stopped");
-        }
+        public void Play() => Debug.Log(name + " particles " + Set(true));
+        public void Stop() => Debug.Log(name + " particles " + Set(false));
+        string Set(bool playing) => (isPlaying = playing) ? "played" : "stopped";
     }
 
     /// <summary>
@@ -250,7 +229,7 @@ namespace UnityEngine
     /// </summary>
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        static readonly Dictionary<string, object> values = new();
         public static int GetInt(string key) => values.TryGetValue(key, out var v) && v is int i ? i : 0;
         public static void SetInt(string key, int value) => values[key] = value;
         public static string GetString(string key) => values.TryGetValue(key, out var v) && v is string s ? s : "";
@@ -278,7 +257,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static readonly System.Random random = new System.Random();
+        static readonly System.Random random = new();
         public static int Range(int min, int max) => random.Next(min, max);
         public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
     }
@@ -309,9 +288,9 @@ namespace UnityEngine
 
         internal const float frame = 0.02f;
         internal static double time;
-        internal static readonly List<GameObject> objects = new List<GameObject>();
-        internal static readonly List<(double due, MonoBehaviour owner, string method)> invokes = new List<(double, MonoBehaviour, string)>();
-        internal static readonly List<Routine> routines = new List<Routine>();
+        internal static readonly List<GameObject> objects = new();
+        internal static readonly List<(double due, MonoBehaviour owner, string method)> invokes = new();
+        internal static readonly List<Routine> routines = new();
 
         /// <summary>
         /// Forgets every object, timer and coroutine, before a scene is built.
@@ -360,30 +339,12 @@ namespace UnityEngine.UI
     public class Text : Component
     {
         string value;
-
-        public string text
-        {
-            get => value;
-            set
-            {
-                this.value = value;
-                Debug.Log(name + " text: " + value);
-            }
-        }
+        public string text { get => value; set => Debug.Log(name + " text: " + (this.value = value)); }
     }
 
     public class Image : Component
     {
         Sprite value;
-
-        public Sprite sprite
-        {
-            get => value;
-            set
-            {
-                this.value = value;
-                Debug.Log(name + " sprite " + value?.name);
-            }
-        }
+        public Sprite sprite { get => value; set => Debug.Log(name + " sprite " + (this.value = value)?.name); }
     }
 }
