@@ -13,7 +13,7 @@ using Xunit;
 /// </summary>
 public abstract class Game
 {
-    protected readonly Dictionary<string, GameObject> scene;
+    protected Dictionary<string, GameObject> scene;
     readonly StringWriter output = new StringWriter();
 
     protected Game()
@@ -31,4 +31,6 @@ public abstract class Game
     protected bool Shown(string name) => scene[name].activeSelf;
 
     protected string Printed => output.ToString();
+
+    protected string Sprite(string name) => scene[name].GetComponent<UnityEngine.UI.Image>().sprite?.name;
 }
