@@ -42,6 +42,9 @@ public class MenuTests : Game
     {
         Tap("MainMenu", "Open_Mode", scene["Setting"]);
         Assert.True(Shown("Setting"));
+        Tap("MainMenu", "Exit_setting", scene["Setting"]);
+        Assert.False(Shown("Setting"));
+        Tap("MainMenu", "Open_Mode", scene["Setting"]);
         Tap("MainMenu", "Policy", scene["Setting"]);
         Assert.Contains("open https://privacy.example/policy", Printed);
         Assert.False(Shown("Setting"));

@@ -80,6 +80,9 @@ public class SongTests : Game
         Assert.True(Shown("Drum"));
         Assert.False(Shown("Piano"));
         Assert.False(Shown("Menu_Instrument"));
+        Tap("Instrument", "Show_Menu");
+        Tap("Instrument", "Exit_Menu");
+        Assert.False(Shown("Menu_Instrument"));
     }
 
     [Fact]
