@@ -171,9 +171,17 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public bool isStopped => !isPlaying;
 
-        public void Play() => Debug.Log(name + " particles " + Set(true));
-        public void Stop() => Debug.Log(name + " particles " + Set(false));
-        string Set(bool playing) => (isPlaying = playing) ? "played" : "stopped";
+        public void Play()
+        {
+            isPlaying = true;
+            Debug.Log(name + " particles played");
+        }
+
+        public void Stop()
+        {
+            isPlaying = false;
+            Debug.Log(name + " particles stopped");
+        }
     }
 
     /// <summary>
