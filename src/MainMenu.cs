@@ -141,7 +141,7 @@ public class MainMenu : MonoBehaviour
         // List_CLoud.
         if(List_CLoud_eb.Count>0)
         {
-            List_CLoud_eb[0].Setup(UnityEngine.Random.Range(0, 3), UnityEngine.Random.Range(36f, 144f),Pos_start.position,Pos_end.position,UnityEngine.Random.Range(0.5f, 0.8f));
+            List_CLoud_eb[0].Setup(UnityEngine.Random.Range(0, 3), UnityEngine.Random.Range(0.5f, 2f),Pos_start.position,Pos_end.position,UnityEngine.Random.Range(0.5f, 0.8f));
             List_CLoud.Add(List_CLoud_eb[0]);
             List_CLoud_eb.RemoveAt(0);
         }

@@ -42,6 +42,7 @@ public class MiniGamecontrol : MonoBehaviour
         Dark.Play("TranScene", 0, 0);
         // The background is picked by the target's name. Game_1 uses BG_sp[0], Game_4 uses
         // BG_sp[2], Album hides the image, and any other name uses BG_sp[1].
+        BG_im.gameObject.SetActive(true);
         if (Target.name == "Game_1")
         {
             BG_im.sprite = BG_sp[0];

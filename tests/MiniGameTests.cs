@@ -13,8 +13,13 @@ public class MiniGameTests : Game
     [Fact]
     public void Games_open_from_the_hub_and_lead_back_to_it()
     {
+        // The Album hides the background; the next game shows it again.
+        Tap("MiniGame", "Open_game", scene["Album"]);
+        World.Wait(0.7f);
+        scene["MiniGame"].SetActive(true);
         Tap("MiniGame", "Open_game", scene["Game_1"]);
         Assert.Equal("game_bg1", Sprite("BG_im"));
+        Assert.True(Shown("BG_im"));
         World.Wait(0.7f);
         Assert.True(Shown("Game_1"));
         Assert.False(Shown("MiniGame"));
