@@ -147,10 +147,10 @@ public class MainMenu : MonoBehaviour
         }
         else
         {
-            Cloud index = Instantiate(Cloud_obj, new Vector3(Pos_start.position.x, Pos_start.position.y,0), Quaternion.identity).GetComponent<Cloud>();
-            index.Setup(UnityEngine.Random.Range(0, 3), UnityEngine.Random.Range(0.5f, 2f), Pos_start.position, Pos_end.position, UnityEngine.Random.Range(0.5f, 0.8f));
-            index.transform.SetParent(Pos_start);
-            List_CLoud.Add(index);
+            Cloud cloud = Instantiate(Cloud_obj, new Vector3(Pos_start.position.x, Pos_start.position.y,0), Quaternion.identity).GetComponent<Cloud>();
+            cloud.Setup(UnityEngine.Random.Range(0, 3), UnityEngine.Random.Range(0.5f, 2f), Pos_start.position, Pos_end.position, UnityEngine.Random.Range(0.5f, 0.8f));
+            cloud.transform.SetParent(Pos_start);
+            List_CLoud.Add(cloud);
         }
         // Each run starts the next one and then ends, so only one chain is active per enable.
         StartCoroutine(Creat_cloud(8, 12));
